@@ -1,0 +1,56 @@
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using Localization.Resx;
+using Xunit;
+
+namespace Localization.Tests
+{
+    public class ResourcesTests
+    {
+        private static PropertyInfo[] StringProperties()
+        {
+            return typeof(Resources).GetProperties(BindingFlags.Public | BindingFlags.Static)
+                .Where(p => p.PropertyType == typeof(string))
+                .ToArray();
+        }
+
+        [Fact]
+        public void EveryPropertyReadsTheNeutralTable()
+        {
+            Resources.Culture = CultureInfo.InvariantCulture;
+            try
+            {
+                var missing = StringProperties()
+                    .Where(p => string.IsNullOrEmpty((string)p.GetValue(null)))
+                    .Select(p => p.Name)
+                    .ToArray();
+
+                Assert.Equal(670, StringProperties().Length);
+                Assert.Empty(missing);
+                Assert.Equal("Stop download", Resources.DownloadStop);
+            }
+            finally
+            {
+                Resources.Culture = null;
+            }
+        }
+
+        [Fact]
+        public void GetStringReadsDashedKeysAndGivesNullForUnknownOnes()
+        {
+            var uiCulture = CultureInfo.CurrentUICulture;
+            CultureInfo.CurrentUICulture = new CultureInfo("en-US");
+            try
+            {
+                Assert.Equal(Resources.en_GB, Resources.ResourceManager.GetString("en-GB"));
+                Assert.Equal("English (United Kingdom)", Resources.ResourceManager.GetString("en-GB"));
+                Assert.Null(Resources.ResourceManager.GetString("NoSuchKey"));
+            }
+            finally
+            {
+                CultureInfo.CurrentUICulture = uiCulture;
+            }
+        }
+    }
+}
