@@ -1,3 +1,5 @@
+using System;
+using System.Collections;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -51,6 +53,44 @@ namespace Localization.Tests
             {
                 CultureInfo.CurrentUICulture = uiCulture;
             }
+        }
+
+        [Fact]
+        public void CultureSelectsItsTableAndFallsBackToEnglish()
+        {
+            var uiCulture = CultureInfo.CurrentUICulture;
+            try
+            {
+                string english = Resources.ResourceManager.GetString("Cancel", CultureInfo.InvariantCulture);
+                Resources.Culture = new CultureInfo("ko");
+                Assert.All(StringProperties(), p => Assert.False(string.IsNullOrEmpty((string)p.GetValue(null)), p.Name));
+                Assert.NotEqual(english, Resources.Cancel);
+                Assert.Equal(KeysOf(CultureInfo.InvariantCulture), KeysOf(Resources.Culture));
+
+                Resources.Culture = new CultureInfo("ko-KR");
+                Assert.Equal(Resources.ResourceManager.GetString("Cancel", new CultureInfo("ko")), Resources.Cancel);
+
+                Resources.Culture = new CultureInfo("fr");
+                Assert.Equal(english, Resources.Cancel);
+
+                Resources.Culture = null;
+                CultureInfo.CurrentUICulture = new CultureInfo("en-US");
+                Assert.Equal(english, Resources.Cancel);
+            }
+            finally
+            {
+                Resources.Culture = null;
+                CultureInfo.CurrentUICulture = uiCulture;
+            }
+        }
+
+        private static string[] KeysOf(CultureInfo culture)
+        {
+            return Resources.ResourceManager.GetResourceSet(culture, true, false)
+                .Cast<DictionaryEntry>()
+                .Select(e => (string)e.Key)
+                .OrderBy(k => k, StringComparer.Ordinal)
+                .ToArray();
         }
     }
 }
