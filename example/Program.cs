@@ -10,9 +10,10 @@ namespace Example
         private static void Main(string[] args)
         {
             int first = 0;
-            if (args.Length > 0 && IsCulture(args[0]))
+            CultureInfo culture = args.Length > 0 ? FindCulture(args[0]) : null;
+            if (culture != null)
             {
-                Resources.Culture = new CultureInfo(args[0]);
+                Resources.Culture = culture;
                 first = 1;
             }
 
@@ -27,16 +28,15 @@ namespace Example
             }
         }
 
-        private static bool IsCulture(string name)
+        private static CultureInfo FindCulture(string name)
         {
             try
             {
-                CultureInfo.GetCultureInfo(name, true);
-                return true;
+                return CultureInfo.GetCultureInfo(name, true);
             }
             catch (CultureNotFoundException)
             {
-                return false;
+                return null;
             }
         }
     }

@@ -17,19 +17,24 @@ namespace Localization.Tests
                 .ToArray();
         }
 
+        private static void AssertEveryPropertyHasText()
+        {
+            var missing = StringProperties()
+                .Where(p => string.IsNullOrEmpty((string)p.GetValue(null)))
+                .Select(p => p.Name)
+                .ToArray();
+
+            Assert.Empty(missing);
+        }
+
         [Fact]
         public void EveryPropertyReadsTheNeutralTable()
         {
             Resources.Culture = CultureInfo.InvariantCulture;
             try
             {
-                var missing = StringProperties()
-                    .Where(p => string.IsNullOrEmpty((string)p.GetValue(null)))
-                    .Select(p => p.Name)
-                    .ToArray();
-
                 Assert.Equal(670, StringProperties().Length);
-                Assert.Empty(missing);
+                AssertEveryPropertyHasText();
                 Assert.Equal("Stop download", Resources.DownloadStop);
             }
             finally
@@ -63,7 +68,7 @@ namespace Localization.Tests
             {
                 string english = Resources.ResourceManager.GetString("Cancel", CultureInfo.InvariantCulture);
                 Resources.Culture = new CultureInfo("ko");
-                Assert.All(StringProperties(), p => Assert.False(string.IsNullOrEmpty((string)p.GetValue(null)), p.Name));
+                AssertEveryPropertyHasText();
                 Assert.NotEqual(english, Resources.Cancel);
                 Assert.Equal(KeysOf(CultureInfo.InvariantCulture), KeysOf(Resources.Culture));
 
